@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DoNotDestroy : MonoBehaviour {
+
+	void Awake () 
+	{
+		DontDestroyOnLoad(gameObject);
+	}
+
+}
