@@ -1,0 +1,1 @@
+public enum GameState { NotStart, Playing, Pause, Win, Over }

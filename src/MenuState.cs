@@ -1,0 +1,1 @@
+public enum MenuState { EULAMenu, MainMenu, LevelSelectionMenu, SettingsMenu, GamePlayingMenu, PauseMenu, GameWinMenu, GameOverMenu }

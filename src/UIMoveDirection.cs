@@ -1,0 +1,1 @@
+public enum UIMoveDirection { Up, Down, Left, Right }

@@ -1,0 +1,1 @@
+public enum UIMoveStyle { OnOff, FlyInOut }

@@ -1,0 +1,1 @@
+public enum Version { Google, Amazon, QuataNex }
