@@ -15,7 +15,7 @@ public static class Host
 		Engine.Frame();
 	}
 
-	/// <summary>Runs one command; every one but look and frames takes a frame.</summary>
+	/// <summary>Runs one command; every one but look, frames and drag takes a frame.</summary>
 	public static void Run(string line)
 	{
 		string[] words = line.Trim().Split(' ', 2);
@@ -107,6 +107,8 @@ public static class Host
 		GameObject ball = GameObject.FindWithTag("Ball");
 		s.AppendLine("game " + GameManager.currentState + ", menu " + MenuManager.currentState + ", level " + LevelManager.CurrentLevelNumber
 			+ ", strokes " + DataManager.Gross + ", lives " + DataManager.Life + ", ball at " + ball.transform.position);
+		s.AppendLine("panels: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<PanelControl>().Where(p => p.elements.Any(e => e && e.gameObject.activeSelf)).Select(p => p.gameObject.name)));
+		s.AppendLine("labels: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<UILabel>().Select(l => l.text).Where(t => t != "")));
 		s.AppendLine("shown: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<UIElementControl>().Select(e => Describe(e.gameObject))));
 		BtnLevel[] levels = UnityEngine.Object.FindObjectsOfType<BtnLevel>();
 		if (levels.Length > 0)

@@ -115,7 +115,7 @@ namespace UnityEngine
 		{
 			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
 			string found = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
-			return found == null ? null : new TextAsset { name = path, text = File.ReadAllText(found) };
+			return found == null ? null : new TextAsset { text = File.ReadAllText(found) };
 		}
 	}
 

@@ -296,11 +296,7 @@ namespace UnityEngine
 			routines.RemoveAll(c => c.done);
 			Holoville.HOTween.HOTween.Update(Time.deltaTime, step);
 			foreach (Rigidbody r in Object.FindObjectsOfType<Rigidbody>()) r.Move(Time.deltaTime);
-			foreach (Object o in doomed.ToArray())
-			{
-				if (o is GameObject g) Kill(g);
-				else if (o is Component c) { Sleep(c.gameObject, true, c); c.gameObject.components.Remove(c); }
-			}
+			foreach (GameObject g in doomed.OfType<GameObject>().ToArray()) Kill(g);
 			doomed.Clear();
 			Input.EndFrame();
 			if (pendingLevel != null) { string level = pendingLevel; pendingLevel = null; Load(level); }
@@ -325,16 +321,16 @@ namespace UnityEngine
 		}
 
 		/// <summary>OnDisable for what leaves the hierarchy, and OnDestroy too when it is destroyed.</summary>
-		internal static void Sleep(GameObject root, bool destroy, Component only = null)
+		internal static void Sleep(GameObject root, bool destroy)
 		{
 			foreach (GameObject g in Tree(root))
 			{
-				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => only == null || b == only).ToArray())
+				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
 				{
 					if (b.onEnabled) { b.onEnabled = false; Call(b, "OnDisable"); }
 					if (destroy && b.awake) Call(b, "OnDestroy");
 				}
-				if (destroy) foreach (Component c in g.components.Where(c => only == null || c == only)) c.destroyed = true;
+				if (destroy) foreach (Component c in g.components) c.destroyed = true;
 			}
 		}
 
