@@ -302,7 +302,7 @@ namespace UnityEngine
 			if (pendingLevel != null) { string level = pendingLevel; pendingLevel = null; Load(level); }
 		}
 
-		static List<MonoBehaviour> Live() { return Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled && b.gameObject.activeInHierarchy).ToList(); }
+		static List<MonoBehaviour> Live() { return Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled).ToList(); }
 
 		internal static IEnumerable<GameObject> Tree(GameObject g) { return new[] { g }.Concat(g.transform.children.ToArray().SelectMany(t => Tree(t.gameObject))); }
 
