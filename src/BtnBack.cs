@@ -71,21 +71,23 @@ public class BtnBack : MonoBehaviour
 	}
 	
 	void FadeIn () {
-		HOTween.Kill(gameObject);
+		HOTween.Kill(btnBack);
 		// The collider comes back only when the fade completes, so the button cannot be tapped
 		// while it fades in.
 		HOTween.To (btnBack, 0.5f, new TweenParms().Prop("alpha", 1f).OnComplete(EnableBtn));
 		if (backPrice) {
+			HOTween.Kill(backPrice);
 			HOTween.To (backPrice, 0.5f, new TweenParms().Prop("alpha", 1f).OnComplete(EnableBtn));
 		}
 	}
 	
 	void FadeOut () {
-		HOTween.Kill(gameObject);
+		HOTween.Kill(btnBack);
 		// The collider is disabled as the fade starts, so a fading button stops taking taps at
 		// once.
 		HOTween.To (btnBack, 0.3f, new TweenParms().Prop("alpha", 0f).OnStart(DisableBtn));
 		if (backPrice) {
+			HOTween.Kill(backPrice);
 			HOTween.To (backPrice, 0.3f, new TweenParms().Prop("alpha", 0f).OnStart(DisableBtn));
 		}
 	}

@@ -31,14 +31,14 @@ public class BtnHitBall : MonoBehaviour
 	}
 	
 	void FadeIn () {
-		HOTween.Kill(gameObject);
+		HOTween.Kill(btnHit);
 		// Taps are allowed only after the fade-in completes.
 		HOTween.To (btnHit, 0.5f, new TweenParms().Prop("alpha", 1f).OnComplete(EnableBtn));
 		
 	}
 	
 	void FadeOut () {
-		HOTween.Kill(gameObject);
+		HOTween.Kill(btnHit);
 		// Taps stop as the fade-out starts.
 		HOTween.To (btnHit, 0.3f, new TweenParms().Prop("alpha", 0f).OnStart(DisableBtn));
 		

@@ -82,6 +82,11 @@ public class Jobs
 
 		Game.Run("frames 400");
 		Assert.True(Game.Find<Collider>("BtnHitBall").enabled);
+
+		// A shot as the button fades in, just after the ball first settles, still hides it.
+		Game.Launch();
+		Game.Run("click BtnStartEULA", "click BtnStart", "click Level1", "frames 150", "press BtnHitBall", "release BtnHitBall", "frames 30");
+		Assert.False(Game.Find<Collider>("BtnHitBall").enabled);
 	}
 
 	[Fact]
