@@ -7,8 +7,8 @@ public class DragableControl : MonoBehaviour
 		// -286.4. They must stay in step or the list and its clip drift apart.
 		transform.localPosition = new Vector3(0,PlayerPrefs.GetFloat("LevelsPanelPosition1", -150), 0);
 		
-		Vector4 ramdevVector4 = GetComponent<UIPanel> ().clipRange;
-		GetComponent<UIPanel> ().clipRange = new Vector4 (ramdevVector4.x, PlayerPrefs.GetFloat("LevelsPanelPosition2", -286.4f), ramdevVector4.z, ramdevVector4.w);
+		Vector4 clipRange = GetComponent<UIPanel> ().clipRange;
+		GetComponent<UIPanel> ().clipRange = new Vector4 (clipRange.x, PlayerPrefs.GetFloat("LevelsPanelPosition2", -286.4f), clipRange.z, clipRange.w);
 	}
 
 
