@@ -15,8 +15,8 @@ public class BtnNextLevel : MonoBehaviour
 	}
 
 	void OnEnable(){
-		// The button is hidden from level 60 on.
-		if(LevelManager.CurrentLevelNumber >= 60){
+		// The button is hidden from the last level on.
+		if(LevelManager.CurrentLevelNumber >= LevelManager.MaxLevel){
 			gameObject.SetActive (false);
 		}else{
 			gameObject.SetActive (true);

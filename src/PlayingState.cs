@@ -34,7 +34,7 @@ public class PlayingState : MonoBehaviour
                 AudioController.PlayMusic("BGMusic02");
                 AudioController.Play("Amb_02");
             }
-            if (cLevel > 40 && cLevel <= 60 && !AudioController.IsPlaying("BGMusic03"))
+            if (cLevel > 40 && cLevel <= LevelManager.MaxLevel && !AudioController.IsPlaying("BGMusic03"))
             {
                 AudioController.StopMusic();
                 AudioController.PlayMusic("BGMusic03");
